@@ -1,0 +1,24 @@
+using System;
+using Microsoft.Win32;
+
+namespace SharedResources {
+    public static class AppUtils {
+        public static void Xx(String serverPath) {
+            // Opens the machine-wide Software key for writing, which needs the right permissions;
+            // a null result becomes an exception.
+            RegistryKey isswRk = Registry.LocalMachine.OpenSubKey("Software", true);
+
+            if (isswRk == null) throw new Exception("Registry.LocalMachine.OpenSubKey(Software) ERROR");
+
+            RegistryKey osswRk = isswRk.OpenSubKey("InterfaceSSH", true);
+
+            if (osswRk == null) osswRk = isswRk.CreateSubKey("InterfaceSSH");
+
+            if (osswRk == null) throw new Exception("Registry CreateSubKey ERROR");
+
+            osswRk.SetValue("ServerPath", serverPath);
+            osswRk.Flush();
+            osswRk.Close();
+        }
+    }
+}
