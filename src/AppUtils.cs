@@ -10,15 +10,22 @@ namespace SharedResources {
 
             if (isswRk == null) throw new Exception("Registry.LocalMachine.OpenSubKey(Software) ERROR");
 
-            RegistryKey osswRk = isswRk.OpenSubKey("InterfaceSSH", true);
+            try {
+                RegistryKey osswRk = isswRk.OpenSubKey("InterfaceSSH", true);
 
-            if (osswRk == null) osswRk = isswRk.CreateSubKey("InterfaceSSH");
+                if (osswRk == null) osswRk = isswRk.CreateSubKey("InterfaceSSH");
 
-            if (osswRk == null) throw new Exception("Registry CreateSubKey ERROR");
+                if (osswRk == null) throw new Exception("Registry CreateSubKey ERROR");
 
-            osswRk.SetValue("ServerPath", serverPath);
-            osswRk.Flush();
-            osswRk.Close();
+                try {
+                    osswRk.SetValue("ServerPath", serverPath);
+                    osswRk.Flush();
+                } finally {
+                    osswRk.Close();
+                }
+            } finally {
+                isswRk.Close();
+            }
         }
     }
 }
