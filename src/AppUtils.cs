@@ -6,25 +6,25 @@ namespace SharedResources {
         public static void Xx(String serverPath) {
             // Opens the machine-wide Software key for writing, which needs the right permissions;
             // a null result becomes an exception.
-            RegistryKey isswRk = Registry.LocalMachine.OpenSubKey("Software", true);
+            RegistryKey softwareKey = Registry.LocalMachine.OpenSubKey("Software", true);
 
-            if (isswRk == null) throw new Exception("Registry.LocalMachine.OpenSubKey(Software) ERROR");
+            if (softwareKey == null) throw new Exception("Registry.LocalMachine.OpenSubKey(Software) ERROR");
 
             try {
-                RegistryKey osswRk = isswRk.OpenSubKey("InterfaceSSH", true);
+                RegistryKey interfaceSshKey = softwareKey.OpenSubKey("InterfaceSSH", true);
 
-                if (osswRk == null) osswRk = isswRk.CreateSubKey("InterfaceSSH");
+                if (interfaceSshKey == null) interfaceSshKey = softwareKey.CreateSubKey("InterfaceSSH");
 
-                if (osswRk == null) throw new Exception("Registry CreateSubKey ERROR");
+                if (interfaceSshKey == null) throw new Exception("Registry CreateSubKey ERROR");
 
                 try {
-                    osswRk.SetValue("ServerPath", serverPath);
-                    osswRk.Flush();
+                    interfaceSshKey.SetValue("ServerPath", serverPath);
+                    interfaceSshKey.Flush();
                 } finally {
-                    osswRk.Close();
+                    interfaceSshKey.Close();
                 }
             } finally {
-                isswRk.Close();
+                softwareKey.Close();
             }
         }
     }
